@@ -177,7 +177,7 @@ public static class Play
 
 	static Transform Find(string name) => GameObject.Find(name).transform;
 
-	static string Shown(string parent) => string.Join(", ", Enumerable.Range(0, Scenes.Flavours).Select(i => Find(parent).GetChild(i).gameObject).Where(g => g.activeSelf).Select(g => g.name));
+	static string Shown(string parent) => string.Join(", ", Enumerable.Range(0, Scenes.Flavours).Select(i => Find(parent).GetChild(i).gameObject).Where(g => g.activeSelf).Select(g => g.name).DefaultIfEmpty("nothing"));
 
 	static void Tap(GameObject go)
 	{
