@@ -100,7 +100,7 @@ public class SelectionObj : MonoBehaviour
             // nothing.
             case ShowResult.Finished:
                 Debug.Log("The ad was successfully shown.");
-                unlock_Cars();
+                unlock_Flavour();
                 break;
             case ShowResult.Skipped:
                 Debug.Log("The ad was skipped before reaching the end.");
@@ -122,7 +122,7 @@ public class SelectionObj : MonoBehaviour
     /// Saves 2 for the chosen flavour so it stays unlocked on later visits, then unlocks its button
     /// in the current scene.
     /// </summary>
-    void unlock_Cars()
+    void unlock_Flavour()
     {
         if (nmbr == 1)
         {
