@@ -10,7 +10,7 @@ public class SelectionObj : MonoBehaviour
 {
     int nmbr;
     public GameObject Lock1, Lock2, Lock3, popup, loading;
-    private string rewarded_ad = "YOUR_UNITY_ADS_GAME_ID";
+    private string game_id = "YOUR_UNITY_ADS_GAME_ID";
 
     // Use this for initialization
     void Start ()
@@ -150,7 +150,7 @@ public class SelectionObj : MonoBehaviour
 
         if (Advertisement.isSupported)
         {
-            Advertisement.Initialize(rewarded_ad);
+            Advertisement.Initialize(game_id);
         }
     }
 
